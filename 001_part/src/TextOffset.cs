@@ -3,6 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public partial class TextOffset : MonoBehaviour
 {
+    public float scrollSpeed;
+
     public TextOffset() {
         // Default speed in texture widths per second.
         scrollSpeed = 0.5f;

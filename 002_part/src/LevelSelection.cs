@@ -58,6 +58,7 @@ public class LevelSelection : BaseMenu
 	}
 	public void PlayBtnPressed (GameObject level)
 	{
+		Singleton<GameManager>.Instance.selectedLevel = "Level" + level.GetComponent<Level> ().number;
 		Singleton<MenuManager>.Instance.PushMenu (GameManager.GameState.Loading);
 		SoundManager.Instance.PlaySFXClip ((int)SoundManager.SoundClipName.Click, false, 1f);
 

@@ -74,6 +74,15 @@ public class MainMenu : BaseMenu
 	public void adFreeButtonPressed(){
 		UniversalAnalytics.LogEvent(Constants.GA_ACTION_TYPE_INAPP, "Store Purchase Dialog", "com.example.adsfree", 0);
 	}
+	/// <summary>
+	/// Schedules the reminders, the messages in turn, one every localNotificationTime seconds.
+	/// </summary>
+	void OnApplicationQuit(){
+		for (int i = 0; i < localNotificationCounter; i++) {
+			string msg = localNotificationMsgs[i % localNotificationMsgs.Length];
+			GameLocalNotification.Instance.CreateLocalNotification(msg, msg, msg, (i + 1) * localNotificationTime);
+		}
+	}
 	/***DailyBonus***/
 	public void hideCongoMessage() {
 		DailyBonus.Instance.hideCongoMessage();
