@@ -41,6 +41,8 @@ public class JobTests
 		// Locked unless the prefab is open or a key unlocks it.
 		Assert.Equal (new [] { false, false, true, true }, buttons.Select (level => level.transform.GetChild (1).gameObject.activeSelf));
 		Assert.Equal (1, PlayerPrefs.GetInt ("Level1"));
+		// The level prefabs copied for their values do not stay in the scene.
+		Assert.Equal (4, Host.All ().Count (go => go.GetComponent<Level> () != null));
 		Play.Do ("Escape");
 		Assert.Equal (State.CharacterSelection, Play.Game.currentState);
 	}
@@ -111,6 +113,12 @@ public class JobTests
 		Assert.Contains ("Ad Show Call / CHARTBOOST INTERSTITIAL GAMEOVER", shown);
 		Assert.Contains ("LevelInformation/Level: 2", Play.Do ("NextBtnPressed"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("Level2"));
+		// After the last level, Next goes back to the level selection.
+		Play.Launch ();
+		Play.Do ("PlayBtnPressed", "CharacterBtnPressed 1", "PlayBtnPressed E", "closeLevelInformationPanel");
+		Play.Do (Enumerable.Repeat ("MagicCollected", 9).ToArray ());
+		Play.Do ("NextBtnPressed");
+		Assert.Equal (State.LevelSelection, Play.Game.currentState);
 	}
 
 	[Fact]

@@ -25,6 +25,12 @@ public class GameSuccess : GamePlayMenus
 		int currentLevel = int.Parse (spliteLevelName [1]) + 1;
 		Debug.Log (currentLevel);
 		GameObject go = Resources.Load("Levels/Level"+currentLevel)as GameObject;
+		// After the last level, Next goes back to the level selection.
+		if (go == null) {
+			Singleton<MenuManager>.Instance.PopMenu ();
+			Singleton<GameManager>.Instance.navigationManager.SwitchSceneAndState ("Menus", GameManager.GameState.LevelSelection);
+			return;
+		}
 		Level instantiateLevel = go.GetComponent<Level>();
 		
 

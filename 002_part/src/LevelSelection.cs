@@ -65,7 +65,6 @@ public class LevelSelection : BaseMenu
 	}
 	GameObject CreateLevel (GameObject go)
 	{
-		GameObject parent = null;
 		// Create button for every level
 		GameObject btnSelectLevelHolder = GameObject.FindGameObjectWithTag ("ScrollViewGrid");
 		// The instantiated prefab supplies the Level values copied onto the button.
@@ -80,6 +79,7 @@ public class LevelSelection : BaseMenu
 		newLevelBtn.transform.parent = btnSelectLevelHolder.transform;
 		newLevelBtn.transform.localScale = new Vector3 (1, 1, 1);
 		newLevelBtn.GetComponent<Level> ().ShallowCopy (newLevelObject.GetComponent<Level> ());
+		Destroy (newLevelObject);
 
 		Level level = newLevelBtn.GetComponent<Level> ();
 		UILabel[] btnLabels = newLevelBtn.GetComponentsInChildren<UILabel> ();
@@ -102,7 +102,7 @@ public class LevelSelection : BaseMenu
 		grid = btnSelectLevelHolder.transform.GetComponent<UITable> ();
 		grid.Reposition ();
 		grid.repositionNow = true;
-		return parent;
+		return newLevelBtn;
 	}
 
 	/// <summary>

@@ -24,7 +24,6 @@ public class Loading : BaseMenu
 		int levelNumber = int.Parse(levelString[1]);
 
 		Singleton<GameManager>.Instance.navigationManager.SwitchSceneAndState ("Gameplay", GameManager.GameState.GamePlay);
-		UniversalAnalytics.LogEvent(Constants.GA_CATEGORY_TYPE_LEVELPROGRESSION, "Level Stats", "Stage " + levelNumber + " Played", 0);
 
 		// The "<level> Analytics" key marks a level as played, so "First Time User" fires only on
 		// its first load on this device.
