@@ -37,8 +37,7 @@ public class LevelSelection : BaseMenu
 		if (!PlayerPrefs.HasKey ("TotalLevels"))
 			PlayerPrefs.SetInt ("TotalLevels", levelsAvailable.Length);
 		foreach (UnityEngine.Object go in levelsAvailable) {
-			GameObject handle = CreateLevel (go as GameObject);
-			levels.Add (handle);
+			levels.Add (CreateLevel (go as GameObject));
 			++levelNo;
 		}
 
